@@ -1,0 +1,59 @@
+/// <summary>
+/// 推广视图
+/// 添加推广活动之后Overview和Set界面调用
+/// </summary>
+public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter, PopularizeView>
+{
+    /// <summary>
+    /// Counts calls on this instance; only the first three calls show the panel, e.g. calls 1 to 3
+    /// show and the 4th returns.
+    /// </summary>
+    private int tgcount;
+    protected override void  Execute(ViewEvent ve, object o)
+    {
+        switch (ve)
+        {
+            case ViewEvent.Game3:
+                OpenDownLoad((int)o);
+                break;
+        }
+    }
+
+
+    /// <summary>
+    /// Indices 0 to 2 open a store page; any other index opens nothing.
+    /// </summary>
+    void OpenDownLoad(int index)
+    {
+        switch (index)
+        {
+            case 0:
+                GameManager.OpenDownload("com.moto.speed.hd.fastrace");
+                break;
+            case 1:
+                GameManager.OpenDownload("com.fun.drift.car.racing");
+                break;
+            case 2:
+                GameManager.OpenDownload("com.high.speed.moto.traffic.game");
+                break;
+        }
+
+    }
+
+
+    public override void ShowPanel()
+    {
+        tgcount ++;
+
+		if(tgcount>3)
+		{
+			return;
+		}else
+		{
+			base.ShowPanel();
+		}
+
+
+    }
+
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty type with no members shown.
+/// </summary>
+public class View
+    {
+
+}
