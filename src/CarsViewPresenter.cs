@@ -472,9 +472,9 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 
 	public void BonusStart()
 	{
-		// GetTickets is evaluated first, so a ticket may be spent even when bonus.IsOK is false;
-		// the order of these operands matters.
-		if(PlayerManager.Instance.GetTickets(1) && ViewComponent.bonus.IsOK) {
+		// bonus.IsOK is evaluated first, so no ticket is spent when the draw can't start; the order
+		// of these operands matters.
+		if(ViewComponent.bonus.IsOK && PlayerManager.Instance.GetTickets(1)) {
 			ViewComponent.bonus.StartBonusGame();
 			UpdateTickets();
 		}
@@ -557,7 +557,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 	}
 	/// <summary>
 	/// Returns true when the current local time is in a later year or month than the last claim, or
-	/// on a later day of the month at a later minute or second than the claim.
+	/// on a later day of the month at a later time of day than the claim.
 	/// </summary>
 	public bool CheckTime()
 	{
@@ -569,9 +569,9 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 			return true;
 		}
 		if(time.Day > PlayerManager.Instance.player.Day){
-			// hoursLeft + hoursPassed always equals 24, so the greater-than branch never runs and
-			// only the minute and second comparison decides.
-			int hoursLeft = 24 - time.Hour;
+			// hoursLeft + hoursPassed is over 24 when the hour is later than the claim's, and equals
+			// 24 in the claim's hour, where the minute and second comparison decides.
+			int hoursLeft = 24 - PlayerManager.Instance.player.Hour;
 			int hoursPassed = time.Hour;
 			if(hoursLeft + hoursPassed > 24){
 				return true;

@@ -29,7 +29,7 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter,MenuView>
 		switch(ve){
 		case ViewEvent.Exit:
 			GameManager.ExitGame();
-                ViewPresenterMono<PexitViewPresenter, PexitView>.Instance.ShowPanel();
+                ViewPresenterMono<ShareViewPresenter, ShareView>.Instance.ShowPanel();
                     SoundManager.Instance.PlayAudio ("click");
 			break;
 

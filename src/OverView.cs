@@ -2,19 +2,15 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class OverView : ViewMono {
-    /// <summary>
-    /// These key fields are never assigned, so they stay null, and indexing TextDict with them in
-    /// Show will throw.
-    /// </summary>
-    private string txtRank;
-    private string txtTime;
-    private string txtFlyTime;
-    private string txtFlyCoins;
-    private string txtNitroTime;
-    private string txtNitroCoins;
-    private string txtSafeTime;
-    private string txtSafeCoins;
-    private string txtCoins;
+    private string txtRank = "txtRank";
+    private string txtTime = "txtTime";
+    private string txtFlyTime = "txtFlyTime";
+    private string txtFlyCoins = "txtFlyCoins";
+    private string txtNitroTime = "txtNitroTime";
+    private string txtNitroCoins = "txtNitroCoins";
+    private string txtSafeTime = "txtSafeTime";
+    private string txtSafeCoins = "txtSafeCoins";
+    private string txtCoins = "txtCoins";
     [HideInInspector]
     public Image imgRate;
 

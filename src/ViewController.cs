@@ -59,26 +59,6 @@ public enum ViewEvent//其他外部事件
     Full,
 }
 
-/// <summary>
-/// A view raises OnSendMessage, and its presenter subscribes its Execute method to it.
-/// </summary>
-public abstract class ViewMono : MonoBehaviour
-{
-    // 步骤1：定义一个代理（委托）类型
-    public delegate void ViewDelegate(ViewEvent ve, object o);
-
-    // 步骤2：要有这样的一个实例对象
-    public ViewDelegate OnSendMessage;
-
-    public virtual void ShowPanel()
-    {
-    }
-
-    public virtual void HidePanel()
-    {
-    }
-}
-
 //T:指PresenterMono的派生类
 //T2：指ViewMono的派生类
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Leaderboard numbers.
+/// </summary>
+public static class Leaderboards
+{
+    public const int CLASSIC = 1;
+}
