@@ -137,7 +137,7 @@ public static class Host
             {
                 if (c is Text t && t.text != "")
                 {
-                    s.Append("  " + t.name + ": " + t.text + "\n");
+                    s.Append("  " + t.name + ": " + t.text + (t.fontSize != 14 ? " (size " + t.fontSize + ")" : "") + "\n");
                 }
                 else if (c is Image && c.name.StartsWith("img"))
                 {
@@ -153,7 +153,10 @@ public static class Host
                 }
             }
             Button[] buttons = view.ViewObject.transform.GetComponentsInChildren<Button>(false);
-            s.Append("  buttons: " + string.Join(" ", buttons.Select(b => b.interactable ? b.name : "(" + b.name + ")")) + "\n");
+            if (buttons.Length > 0)
+            {
+                s.Append("  buttons: " + string.Join(" ", buttons.Select(b => b.interactable ? b.name : "(" + b.name + ")")) + "\n");
+            }
         }
         foreach (PlayShare truck in UnityEngine.Object.FindObjectsOfType<PlayShare>())
         {

@@ -80,9 +80,12 @@ public static class Scenes
         return Enumerable.Range(0, count).Select(i => new Sprite { name = prefix + i }).ToArray();
     }
 
+    /// <summary>The dropdown starts on option 0, the control one on 1, as the default settings.</summary>
     private static Dropdown Drop(string name, GameObject parent)
     {
-        return Add<Dropdown>(name, parent);
+        Dropdown drop = Add<Dropdown>(name, parent);
+        drop.value = name == "dropControl" ? 1 : 0;
+        return drop;
     }
 
     private static GameMgr Managers()
@@ -180,7 +183,7 @@ public static class Scenes
         Add<Image>("imgMap", tracks);
         Texts(tracks, "txtBestTime", "txtLimitCar", "txtMapDes");
         Obj("btnPlay", tracks, true, 400, -250).AddComponent<Button>();
-        Obj("imgBtnPlayFromPos", tracks, true, 400, -600).AddComponent<Image>();
+        Obj("imgBtnPlayFromPos", tracks, false, 400, -600).AddComponent<Image>();
         map.Load = Obj("Load", mapPanel, false);
         Txt("txtLoading", map.Load, "Loading...");
         map.carContatiner = carContainer;

@@ -49,7 +49,10 @@ namespace PreviewLabs
         public static void DeleteAll()
         {
             values = new Dictionary<string, string>();
-            File.Delete(FilePath);
+            if (File.Exists(FilePath))
+            {
+                File.Delete(FilePath);
+            }
         }
 
         public static void SetInt(string key, int value)
