@@ -272,6 +272,7 @@ public class CarsView : ViewMono
             SetImageState(imgSigned + i, i < signDay % 7);
             SetButtonInteractable(btnSign + i, canSign && i == signDay % 7);
         }
+        ShowSignTime();
     }
 
     /// <summary>
@@ -287,9 +288,14 @@ public class CarsView : ViewMono
     {
         while (ImgDict[imgSign].gameObject.activeInHierarchy)
         {
-            TimeSpan left = lastSign.AddDays(1) - DateTime.Now;
-            TextDict[txtSignTime].text = left > TimeSpan.Zero ? left.ToString(@"hh\:mm\:ss") : "00:00:00";
+            ShowSignTime();
             yield return new WaitForSeconds(1);
         }
+    }
+
+    private void ShowSignTime()
+    {
+        TimeSpan left = lastSign.AddDays(1) - DateTime.Now;
+        TextDict[txtSignTime].text = left > TimeSpan.Zero ? left.ToString(@"hh\:mm\:ss") : "00:00:00";
     }
 }
