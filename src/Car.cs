@@ -29,25 +29,35 @@ public class Car
 
     public int SpeedLevel
     {
-        get { return PreviewLabs.PlayerPrefs.GetInt("SpeedLevel" + id, 0); }
-        set { PreviewLabs.PlayerPrefs.SetInt("SpeedLevel" + id, value); }
+        get { return Get("SpeedLevel"); }
+        set { Set("SpeedLevel", value); }
     }
 
     public int BrakeLevel
     {
-        get { return PreviewLabs.PlayerPrefs.GetInt("BrakeLevel" + id, 0); }
-        set { PreviewLabs.PlayerPrefs.SetInt("BrakeLevel" + id, value); }
+        get { return Get("BrakeLevel"); }
+        set { Set("BrakeLevel", value); }
     }
 
     public int FuelLevel
     {
-        get { return PreviewLabs.PlayerPrefs.GetInt("FuelLevel" + id, 0); }
-        set { PreviewLabs.PlayerPrefs.SetInt("FuelLevel" + id, value); }
+        get { return Get("FuelLevel"); }
+        set { Set("FuelLevel", value); }
     }
 
     public int AccLevel
     {
-        get { return PreviewLabs.PlayerPrefs.GetInt("AccLevel" + id, 0); }
-        set { PreviewLabs.PlayerPrefs.SetInt("AccLevel" + id, value); }
+        get { return Get("AccLevel"); }
+        set { Set("AccLevel", value); }
+    }
+
+    private int Get(string key)
+    {
+        return PreviewLabs.PlayerPrefs.GetInt(key + id, 0);
+    }
+
+    private void Set(string key, int value)
+    {
+        PreviewLabs.PlayerPrefs.SetInt(key + id, value);
     }
 }
