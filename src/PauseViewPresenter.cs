@@ -9,6 +9,13 @@ using UnityEngine.SceneManagement;
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {
     private AudioSource[] audios;
+
+    // The race starts with the stored camera mode.
+    private void Start()
+    {
+        SetCamera();
+    }
+
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)

@@ -59,6 +59,14 @@ public class RaceTests : GameTest
         Click("btnCamera");
         Click("btnCamera");
         Assert.Equal(RCC_Camera.CameraMode.TPS, RCC_Camera.Instance.cameraMode);
+        // FPS stored in the garage's Settings: the next race opens in FPS and steps on from it.
+        Run("click btnPause", "click btnMenu", "click btnSet", "set dropCamera 1");
+        LoadRace();
+        Assert.Equal(RCC_Camera.CameraMode.FPS, RCC_Camera.Instance.cameraMode);
+        Click("btnCamera");
+        Assert.Equal(RCC_Camera.CameraMode.WHEEL, RCC_Camera.Instance.cameraMode);
+        Click("btnCamera");
+        Assert.Equal(RCC_Camera.CameraMode.TPS, RCC_Camera.Instance.cameraMode);
     }
 
     [Fact]
