@@ -569,10 +569,11 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 			return true;
 		}
 		if(time.Day > PlayerManager.Instance.player.Day){
-			// hoursLeft + hoursPassed is over 24 when the hour is later than the claim's, and equals
-			// 24 in the claim's hour, where the minute and second comparison decides.
+			// hoursLeft + hoursPassed counts the hours from the claim's hour to now: over 24 when
+			// more than a day has passed, and 24 in the claim's hour on the next day, where the
+			// minute and second comparison decides.
 			int hoursLeft = 24 - PlayerManager.Instance.player.Hour;
-			int hoursPassed = time.Hour;
+			int hoursPassed = time.Hour + (time.Day - PlayerManager.Instance.player.Day - 1) * 24;
 			if(hoursLeft + hoursPassed > 24){
 				return true;
 			}

@@ -88,8 +88,8 @@ public class GameInfoView : ViewMono {
 		int min = (int)time / 60;
 		float point = time - min * 60;
 		int second = (int)point;
-		// This is a fraction below 1, so "00" makes it "00" or "01"; 125.4 displays as 02:05:00.
-		float millisecond = point - second;
+		// Hundredths of a second; 125.4 displays as 02:05:40.
+		int millisecond = (int)((point - second) * 100);
 		switch (index) {
 			case 3:
 				TextDict[txtThreeStar].text =  min.ToString("00") + ":" +second.ToString("00")+":"+millisecond.ToString("00");

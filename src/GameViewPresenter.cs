@@ -35,8 +35,8 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
 				bool flag = (bool)o;
 				if(flag){
 					GameMgr.Instance.SetCamera();
+					SoundManager.Instance.PlayAudio ("click");		
 				}
-			SoundManager.Instance.PlayAudio ("click");		
 			break;
 		}
 	}

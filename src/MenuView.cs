@@ -58,7 +58,7 @@ public class MenuView : ViewMono {
                 OnSendMessage.Invoke(ViewEvent.Game1, null);
                 break;
             case "btnGame2":
-                OnSendMessage.Invoke(ViewEvent.Game1, null);
+                OnSendMessage.Invoke(ViewEvent.Game2, null);
                 break;
         }
         return true;

@@ -200,9 +200,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         SetController();
         SetBlurAndSound();
 
-        // Only the sources that exist at this moment are disabled. HidePanel and LoadScene enable
-        // every source they find.
-        audios = FindObjectsOfType<AudioSource>();
+        // Only the sources that exist and sound at this moment are disabled, the ones HidePanel
+        // turns back on; a stopped looping source stays as it is. LoadScene enables every source
+        // it finds.
+        audios = System.Array.FindAll(FindObjectsOfType<AudioSource>(), s => s.enabled && (s.isPlaying || !s.loop));
         for (int i = 0; i < audios.Length; i++)
         {
             audios[i].enabled = false;
@@ -217,7 +218,6 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         SoundManager.Instance.BGMVolume = SetManager.Instance.MusicVolume;
         GameMgr.Instance.playerCarControll.engineSoundOn.enabled = true;
 
-        audios = FindObjectsOfType<AudioSource>();
         for (int i = 0; i < audios.Length; i++)
         {
             audios[i].enabled = true;
@@ -230,6 +230,8 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         }
 
         audios = null;
+        // Plays the music, or stops it when the sound was muted during the pause.
+        SoundManager.Instance.PlayBGM();
     }
 
     public void Load()

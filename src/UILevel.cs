@@ -51,8 +51,8 @@ public class UILevel : MonoBehaviour {
 		this.Star = lev.Star;
 		this.Lock = lev.Lock;
 
-		// Each call adds another listener and never removes earlier ones, so calling UpdateInfo
-		// again on the same entry makes one tap report several levels.
+		// The earlier entry's listener goes, so one tap reports only this level.
+		btnBg.onClick.RemoveAllListeners();
 		btnBg.onClick.AddListener( () => { 
 			if (OnClickLevel != null) {
 				OnClickLevel(lev.Index);

@@ -80,9 +80,9 @@ public class RaceTests : GameTest
         Assert.Equal("/3", Txt("txtLapNum"));
         Assert.Equal("/6", Txt("txtCarsNum"));
         GameInfoViewPresenter.Instance.ShowLimitTime(125.4f);
-        Assert.Equal("02:05:00", Txt("txtOneStar"));
-        Assert.Equal("01:55:00", Txt("txtTwoStar"));
-        Assert.Equal("01:45:00", Txt("txtThreeStar"));
+        Assert.Equal("02:05:40", Txt("txtOneStar"));
+        Assert.Equal("01:55:40", Txt("txtTwoStar"));
+        Assert.Equal("01:45:40", Txt("txtThreeStar"));
     }
 
     [Fact]
@@ -186,8 +186,8 @@ public class RaceTests : GameTest
         Inspect(level, "imgLock", Scenes.Add<Image>("imgLock", entry));
         Inspect(level, "imgStars", Enumerable.Range(0, 3).Select(i => Scenes.Add<Image>("imgStar", entry)).ToArray());
         entry.SetActive(true);
-        int tapped = 0;
-        level.OnClickLevel = i => tapped = i;
+        int tapped = 0, taps = 0;
+        level.OnClickLevel = i => { tapped = i; taps++; };
 
         level.UpdateInfo(new Level { Index = 5, Name = "Dunes", Star = 2, Lock = true });
         Assert.Equal("5", Txt("txtLevel"));
@@ -196,6 +196,11 @@ public class RaceTests : GameTest
         Assert.True(Shown("imgLock"));
         Click("btnBg");
         Assert.Equal(5, tapped);
+
+        level.UpdateInfo(new Level { Index = 7, Name = "Snow" });
+        Click("btnBg");
+        Assert.Equal(7, tapped);
+        Assert.Equal(2, taps);
     }
 
     private static void Inspect(object component, string field, object value)

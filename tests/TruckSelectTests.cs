@@ -156,7 +156,8 @@ public class TruckSelectTests : GameTest
         Player.Year = now.Year;
         Player.Month = now.Month;
         Player.Day = now.Day - 1;
-        // As a claim yesterday at 10:30 checked today at 11:05, then at 09:15.
+        // As a claim yesterday at 10:30 checked today at 11:05, then at 09:15; two days ago at 10:30
+        // checked today at 09:15.
         Player.Hour = now.Hour - 1;
         Player.Minute = 59;
         Player.Second = 59;
@@ -165,6 +166,8 @@ public class TruckSelectTests : GameTest
         Player.Minute = 0;
         Player.Second = 0;
         Assert.False(CarsViewPresenter.Instance.CheckTime());
+        Player.Day = now.Day - 2;
+        Assert.True(CarsViewPresenter.Instance.CheckTime());
         Player.Day = now.Day;
         Player.Hour = now.Hour - 1;
         Assert.False(CarsViewPresenter.Instance.CheckTime());
