@@ -116,8 +116,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 		case ViewEvent.Upgrade:
 			// Payload is the stat index: 0 speed, 1 brake, 2 fuel, 3 acceleration; other values do
 			// nothing.
-			int index = (int)o;
-			Upgrade(index);
+			Upgrade((int)o);
 			break;
 
 		case ViewEvent.Bonus:
@@ -165,8 +164,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
                 case ViewEvent.Sign:
 				// Payload is the zero-based sign-in day that selects the reward tier in
 				// GetSignAward.
-				int day = (int)o;
-				GetSignAward(day);
+				GetSignAward((int)o);
 				SoundManager.Instance.PlayAudio ("click");		
 			break;
 		}

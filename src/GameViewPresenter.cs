@@ -32,8 +32,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
 			UseFull((bool)o);
 			break;
 			case ViewEvent.CameraChange:
-				bool flag = (bool)o;
-				if(flag){
+				if((bool)o){
 					GameMgr.Instance.SetCamera();
 					SoundManager.Instance.PlayAudio ("click");		
 				}

@@ -66,8 +66,6 @@ public class OverView : ViewMono {
         ShowPanel();
         string ss = ":";
         string tt = "00";
-        // tt2 is never used.
-        string tt2 = "0.0";
         for (int i = 0; i < oa.star;i++ )
         {
             stars[i].color = Color.white;

@@ -21,7 +21,6 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         switch (ve)
         {
             case ViewEvent.LoadScene:
-                bool isTrue = (bool) o;
                 // Time.timeScale carries over into the next scene, so it is set back to 1 before
                 // any load.
                 Time.timeScale = 1;
@@ -36,7 +35,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 // This runs after the loop has re-enabled every source, so the engine sound ends
                 // up off during the load.
                 GameMgr.Instance.playerCarControll.engineSoundOn.enabled = false;
-                LoadScene(isTrue);
+                LoadScene((bool) o);
                 break;
             case ViewEvent.Resume:
                 ResumeGame();
@@ -50,13 +49,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 ViewComponent.UpdateBulr(SetManager.Instance.Blur);
                 break;
             case ViewEvent.CameraChange:
-                int a = (int) o;
-                SetManager.Instance.CameraType = a;
+                SetManager.Instance.CameraType = (int) o;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
-                int b = (int) o;
-                SetManager.Instance.ControlType = b;
+                SetManager.Instance.ControlType = (int) o;
                 SetController();
 
                 break;
@@ -64,12 +61,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 ViewComponent.ShowSet(SetManager.Instance.MusicVolume, SetManager.Instance.SoundVolume);
                 break;
             case ViewEvent.SoundVolueChange:
-                float c = (float)o;
-                SetManager.Instance.SoundVolume = c;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                float d = (float)o;
-                SetManager.Instance.MusicVolume = d;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.moto.speed.hd.fastrace");

@@ -28,21 +28,17 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
             case ViewEvent.CameraChange:
                 // Camera and control are only stored here. Unlike the pause menu, nothing is
                 // applied to the running game.
-                int c = (int) o;
-                SetManager.Instance.CameraType = c;
+                SetManager.Instance.CameraType = (int) o;
                 break;
             case ViewEvent.ControlChange:
-                int d = (int) o;
-                SetManager.Instance.ControlType = d;
+                SetManager.Instance.ControlType = (int) o;
                 break;
             case ViewEvent.MusicVolueChange:
-                float a = (float)o;
-                SetManager.Instance.MusicVolume = a;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.SoundVolueChange:
 
-                float b = (float) o;
-                SetManager.Instance.SoundVolume = b;
+                SetManager.Instance.SoundVolume = (float) o;
 
                 break;
         }

@@ -56,12 +56,11 @@ public class ViewMono : MonoBehaviour
                 }
 
                 // The listener captures this button so the handler receives the clicked object.
-                Button temp = b;
                 b.onClick.AddListener(() =>
                 {
-                    HandButton(temp.gameObject);
+                    HandButton(b.gameObject);
                 });
-                ButtonDict.Add(b.name, temp);
+                ButtonDict.Add(b.name, b);
             }
         }
     }
@@ -70,8 +69,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button b = ButtonDict[key];
-            return b;
+            return ButtonDict[key];
         }
         return null;
     }
@@ -124,8 +122,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button b = ButtonDict[key];
-            b.interactable = flag;
+            ButtonDict[key].interactable = flag;
         }
     }
 
@@ -133,8 +130,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button b = ButtonDict[key];
-            b.gameObject.SetActive(flag);
+            ButtonDict[key].gameObject.SetActive(flag);
         }
     }
 
@@ -142,8 +138,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ImgDict.ContainsKey(key))
         {
-            Image i = ImgDict[key];
-            i.gameObject.SetActive(flag);
+            ImgDict[key].gameObject.SetActive(flag);
         }
     }
 
