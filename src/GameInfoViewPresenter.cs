@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GameInfoViewPresenter : ViewPresenterMono<GameInfoViewPresenter,GameInfoView>
 {
-	public GameInfoViewPresenter()
-	{
-	}
-
 	public void Show(float min, float sec, float mills, int lap, int cars, int laps)
 	{
 		ViewComponent.Show(min, sec, mills, lap, cars, laps);

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
 {
-
-	public GameViewPresenter()
-	{
-	}
-	
 	protected override void Execute(ViewEvent ve, object o)
 	{
 		switch(ve){

@@ -7,10 +7,6 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
 {
-	public MapViewPresenter()
-	{
-	}
-
 	public override void ShowPanel ()
 	{
 		// Hides the truck screen first, since the map screen replaces it.
