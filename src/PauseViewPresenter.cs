@@ -67,13 +67,13 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
-                GameManager.OpenDownload("com.moto.speed.hd.fastrace");
+                GameManager.OpenDownload(ADInfo.link1);
                 break;
             case ViewEvent.Game2:
-                GameManager.OpenDownload("com.fun.drift.car.racing");
+                GameManager.OpenDownload(ADInfo.link2);
                 break;
             case ViewEvent.Rank:
-                GameManager.ShowLeaderboardsRequested(PlayerManager.Instance.Star, 1);
+                GameManager.ShowLeaderboardsRequested(PlayerManager.Instance.Star, Leaderboards.CLASSIC);
                 break;
             case ViewEvent.Achievement:
                 GameManager.ShowAchievementsRequested(PlayerManager.Instance.Star);

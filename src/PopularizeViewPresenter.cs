@@ -28,13 +28,13 @@ public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter
         switch (index)
         {
             case 0:
-                GameManager.OpenDownload("com.moto.speed.hd.fastrace");
+                GameManager.OpenDownload(ADInfo.link1);
                 break;
             case 1:
-                GameManager.OpenDownload("com.fun.drift.car.racing");
+                GameManager.OpenDownload(ADInfo.link2);
                 break;
             case 2:
-                GameManager.OpenDownload("com.high.speed.moto.traffic.game");
+                GameManager.OpenDownload(ADInfo.link3);
                 break;
         }
 

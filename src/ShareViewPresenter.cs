@@ -24,10 +24,10 @@ public class ShareViewPresenter : ViewPresenterMono<ShareViewPresenter, ShareVie
 	   switch (ve)
         {
 			case ViewEvent.Game1:
-			                 GameManager.OpenDownload("com.high.speed.moto.traffic.game");
+			                 GameManager.OpenDownload(ADInfo.link3);
 			                 break;
             case ViewEvent.Game2:
-                 GameManager.OpenDownload("com.fun.drift.car.racing");
+                 GameManager.OpenDownload(ADInfo.link2);
                  break;
             // Any other event throws, so the click sound plays only for Game1 and Game2.
             default:
