@@ -74,12 +74,12 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 		case ViewEvent.FreeCoins:
 				// The ad type must be set before requesting the ad, since the same call serves
 				// both coin and ticket rewards.
-				GameMgr.gt = AdGetType.Coins;
+				GameMgr.adGetType = AdGetType.Coins;
 			GameManager.GetFreeCoint();
 			break;
 
 		case ViewEvent.FreeTickets:
-				GameMgr.gt = AdGetType.Tickets;
+				GameMgr.adGetType = AdGetType.Tickets;
 			GameManager.GetFreeCoint();
 			break;
 
@@ -543,13 +543,13 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 		GameMgr.Instance.isShowSign = true;
 		// The DateTime constructor throws if the stored fields are not a valid date, such as Year,
 		// Month or Day being 0.
-		var DateTimer = new DateTime(PlayerManager.Instance.player.Year,
+		var lastClaim = new DateTime(PlayerManager.Instance.player.Year,
 			PlayerManager.Instance.player.Month,
 			PlayerManager.Instance.player.Day,
 			PlayerManager.Instance.player.Hour,
 			PlayerManager.Instance.player.Minute,
 			PlayerManager.Instance.player.Second);
-		ViewComponent.ShowSign(PlayerManager.Instance.player.SignDay, CheckTime(),DateTimer);
+		ViewComponent.ShowSign(PlayerManager.Instance.player.SignDay, CheckTime(),lastClaim);
 
 		ViewComponent.StartUpdateSignTime();
 	}

@@ -9,14 +9,14 @@ public static class GameManager
     public const int FreeTickets = 1;
 
     /// <summary>
-    /// Plays a rewarded video; once it is watched the reward goes to coins or tickets as GameMgr.gt
-    /// says, and the balances on screen follow.
+    /// Plays a rewarded video; once it is watched the reward goes to coins or tickets as
+    /// GameMgr.adGetType says, and the balances on screen follow.
     /// </summary>
     public static void GetFreeCoint()
     {
         Ads.ads.showRewardedVideo(() =>
         {
-            if (GameMgr.gt == AdGetType.Coins)
+            if (GameMgr.adGetType == AdGetType.Coins)
             {
                 PlayerManager.Instance.AddCoins(FreeCoins);
             }

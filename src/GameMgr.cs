@@ -7,7 +7,7 @@ using UnityEngine;
 public class GameMgr : MonoBehaviour
 {
     public static GameMgr Instance;
-    public static AdGetType gt;
+    public static AdGetType adGetType;
     public GameState GameState;
     public bool menuBack;
     public bool isShowSign;

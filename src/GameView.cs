@@ -35,7 +35,7 @@ public class GameView : ViewMono {
 	/// Maps a button to its event by GameObject name. The several Full and Brake buttons all send
 	/// the same event, so any one of them works that control.
 	/// </summary>
-	void BTN (GameObject go,bool b)
+	void SendButtonEvent(GameObject go,bool b)
 	{
 		switch (go.name)
 		{
@@ -77,12 +77,12 @@ public class GameView : ViewMono {
 	
 	void OnUp (GameObject go)
 	{
-		BTN(go, false);
+		SendButtonEvent(go, false);
 	}
 	
 	void OnDown (GameObject go)
 	{
-		BTN(go, true);
+		SendButtonEvent(go, true);
 	}
 
 	/// <summary>

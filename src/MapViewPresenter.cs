@@ -93,7 +93,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
 
 	public void ShowSelectGameMaps(int level)
 	{
-		List<MapArgs> Ma = new List<MapArgs>();
+		List<MapArgs> args = new List<MapArgs>();
 		List<Map> mapList = new List<Map>();
 		// A level outside 0 to 3 leaves mapList empty, and mapList[0] below then throws.
 		switch(level){
@@ -123,9 +123,9 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
 			ma.bestSecond = mapList[i].BestSecond;
 			ma.bestMillisecond = mapList[i].BestMillisecond;
 			ma.lockedStarNum = mapList[i].StarLocked;
-			Ma.Add(ma);
+			args.Add(ma);
 		}
-		ViewComponent.ShowSelectGameMapList(Ma);
+		ViewComponent.ShowSelectGameMapList(args);
 
 		// Keeps the selection valid: it moves to the first track of this group when there is none
 		// or the previous one is in another group. An empty group throws here.

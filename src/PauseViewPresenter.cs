@@ -163,9 +163,9 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     /// <summary>
     /// The index matches ControlType: 0 tilt, 1 buttons, 2 wheel.
     /// </summary>
-    private void SetController(int ty)
+    private void SetController(int type)
     {
-        InputSystem.inputSystem.SwitchController(ty);
+        InputSystem.inputSystem.SwitchController(type);
 
     }
 

@@ -8,7 +8,7 @@ public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter
     /// Counts calls on this instance; only the first three calls show the panel, e.g. calls 1 to 3
     /// show and the 4th returns.
     /// </summary>
-    private int tgcount;
+    private int showCount;
     protected override void  Execute(ViewEvent ve, object o)
     {
         switch (ve)
@@ -43,9 +43,9 @@ public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter
 
     public override void ShowPanel()
     {
-        tgcount ++;
+        showCount ++;
 
-		if(tgcount>3)
+		if(showCount>3)
 		{
 			return;
 		}else

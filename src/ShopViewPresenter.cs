@@ -50,7 +50,7 @@ public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
         switch (i)
         {
             case 0:
-                Shop0(5, 2500);
+                BuyCoins(5, 2500);
                 break;
             case 1:
                 break;
@@ -59,7 +59,7 @@ public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
             case 3:
                 break;
             case 4:
-                Shop0(50, 25000);
+                BuyCoins(50, 25000);
                 break;
             case 5:
                 break;
@@ -75,14 +75,14 @@ public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
     }
 
 
-    private void Shop0(int dia, int coin)
+    private void BuyCoins(int tickets, int coins)
     {
         // Coins are added and the counters redrawn only when GetTickets returns true.
-        if (PlayerManager.Instance.GetTickets(dia))
+        if (PlayerManager.Instance.GetTickets(tickets))
         {
-            PlayerManager.Instance.AddCoins(coin);
+            PlayerManager.Instance.AddCoins(coins);
             UpdateCoinsTickets();
-            TipViewPresenter.Instance.UpdateTipMessage("Get Coins " + coin);
+            TipViewPresenter.Instance.UpdateTipMessage("Get Coins " + coins);
         }
         else
             TipViewPresenter.Instance.UpdateTipMessage("NOT Enough Tickets");
